@@ -1030,6 +1030,8 @@ namespace GUI_for_Compiler
 
             settobj.setts.projectsdir = tb_projectsdir.Text;
 
+            settobj.setts.editor = tb_editor.Text;
+
             settobj.setts.adsdir = tb_adsdir.Text;
 
             settobj.setts.sdkdir = tb_sdkdir.Text;
