@@ -269,7 +269,7 @@ namespace GUI_for_Compiler
                             // profile.
                             proobj.setCurNum(i);
 
-                            Process.Start(Repl(tb_editor.Text), Repl(lines[treeView1.SelectedNode.Index]));
+                            Process.Start(Repl(tb_editor.Text), Repl(lines[treeView1.SelectedNode.Index]).Replace('\\', Path.DirectorySeparatorChar));
 
                             return;
 

@@ -251,7 +251,7 @@ namespace GUI_for_Compiler
 		{
 			// Drops the directory and replaces the last extension with "o", e.g. src\main.c gives
 			// main.o.
-			str = str.Remove(0, str.LastIndexOf('\\') + 1);
+			str = Path.GetFileName(str.Remove(0, str.LastIndexOf('\\') + 1));
 			str = str.Remove(str.LastIndexOf('.') + 1) + "o";//Может может файл иметь 2 расширения
 			return str;
 		}
@@ -322,7 +322,7 @@ namespace GUI_for_Compiler
 					case ".asm":
 						// Each assembler file runs on its own, whereas C and C++ files go together
 						// in a single compiler call.
-						proc.StartInfo.Arguments = param_compiler_asm + " " + sr[i] + " " + Src2Obj(sr[i]);
+						proc.StartInfo.Arguments = (param_compiler_asm + " " + sr[i] + " " + Src2Obj(sr[i])).Replace('\\', Path.DirectorySeparatorChar);
 						proc.StartInfo.FileName = adsdir+"\\armasm";
 						proc.Start();
 						objstr.Append(" ");
@@ -340,7 +340,7 @@ namespace GUI_for_Compiler
 			// A StringBuilder's ToString never returns null, so this checks for empty only.
 			if (!string.IsNullOrEmpty(cstr.ToString()))
 			{
-				proc.StartInfo.Arguments = param_compiler_c + cstr.ToString();
+				proc.StartInfo.Arguments = (param_compiler_c + cstr.ToString()).Replace('\\', Path.DirectorySeparatorChar);
 				proc.StartInfo.FileName = adsdir+"\\tcc.exe";
 				proc.Start();
 				log = log + proc.StandardError.ReadToEnd();
@@ -348,7 +348,7 @@ namespace GUI_for_Compiler
 			}
 			if (!string.IsNullOrEmpty(cppstr.ToString()))
 			{
-				proc.StartInfo.Arguments = param_compiler_cpp + cppstr.ToString();
+				proc.StartInfo.Arguments = (param_compiler_cpp + cppstr.ToString()).Replace('\\', Path.DirectorySeparatorChar);
 				proc.StartInfo.FileName = adsdir+"\\tcpp.exe";
 				proc.Start();
 				log = log + proc.StandardError.ReadToEnd();
@@ -359,7 +359,7 @@ namespace GUI_for_Compiler
 			string tst = ProObj(objstr.ToString());
 			if (!string.IsNullOrEmpty(tst))
 			{
-				proc.StartInfo.Arguments = param_linker + " " + tst;
+				proc.StartInfo.Arguments = (param_linker + " " + tst).Replace('\\', Path.DirectorySeparatorChar);
 				proc.StartInfo.FileName = adsdir+"\\armlink.exe";
 				proc.Start();
 				log = log + proc.StandardError.ReadToEnd();
