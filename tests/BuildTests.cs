@@ -113,6 +113,6 @@ public class BuildTests
 		string opened = Path.Combine(dir, "editor.opened");
 		for (int i = 0; i < 100 && !File.Exists(opened); i++)
 			Thread.Sleep(50);
-		Assert.Equal(Path.Combine(dir, "demo", "src", "util.cpp"), File.ReadAllText(opened).Trim());
+		Assert.Equal(Path.Combine(dir, "demo", "src", "util.cpp"), Path.GetFullPath(File.ReadAllText(opened).Trim()));
 	}
 }

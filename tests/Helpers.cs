@@ -50,11 +50,15 @@ static class Helpers
 		return pfa;
 	}
 
-	/// <summary>The main window with the project of two profiles open, as Form1_Load opens it.</summary>
+	/// <summary>
+	/// The main window with the project open as Form1_Load opens it, with these profiles over the
+	/// sources that the Add-profile dialog finds in src.
+	/// </summary>
 	public static GenForm OpenWith(string dir, string pfa, params string[] profiles)
 	{
+		string sources = new AddProfile(pfa, null).tb_fileProf.Text;
 		File.WriteAllLines(pfa, new[] { "v2" }.Concat(profiles.SelectMany(n => new[] {
-			n, @"%project_dir%\src\main.c %project_dir%\src\util.cpp %project_dir%\src\start.asm",
+			n, sources,
 			@"%project_dir%\bin\elf\" + n + ".elf", @"%lib_dir%\Lib.o", n == "debug_L7e" ? "-DDEBUG -DL7e" : "", @"Elf\demo\demo.elf" })));
 		var form = Start(dir);
 		Get<Project>(form, "proobj").Open(pfa);
