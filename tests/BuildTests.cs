@@ -21,12 +21,12 @@ public class BuildTests
 		string lib = Path.Combine(dir, "lib");
 		Directory.CreateDirectory(lib);
 		File.WriteAllText(Path.Combine(lib, "lib.c"), "int lib_value(void) { return 41; }\n");
-		Tool(lib, "tcc.exe", "-c -bigend -apcs /interwork lib.c");
+		Exec(lib, Path.Combine(Ads, "tcc.exe"), "-c -bigend -apcs /interwork lib.c");
 		File.Move(Path.Combine(lib, "lib.o"), Path.Combine(lib, "Lib.o"));
-		string libdir = lib, editor = Path.Combine(dir, "editor");
+		string editor = Path.Combine(dir, "editor");
 		File.WriteAllText(editor, "#!/bin/sh\necho \"$1\" > \"$0.opened\"\n");
-		Tool(dir, "/bin/chmod", "+x editor");
-		WriteSettings(dir, s => { s.setts.adsdir = Ads; s.setts.libdir = libdir; s.setts.editor = editor; });
+		Exec(dir, "chmod", "+x editor");
+		WriteSettings(dir, s => { s.setts.adsdir = Ads; s.setts.libdir = lib; s.setts.editor = editor; });
 		return OpenWith(dir, NewProject(dir), profiles);
 	}
 

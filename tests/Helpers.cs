@@ -111,10 +111,10 @@ static class Helpers
 		return timer;
 	}
 
-	/// <summary>Runs a stand-in tool of stubs/ads in dir, as Build does.</summary>
-	public static void Tool(string dir, string tool, string args)
+	/// <summary>Runs a program in dir and waits for it.</summary>
+	public static void Exec(string dir, string program, string args)
 	{
-		var info = new ProcessStartInfo(Path.Combine(Ads, tool), args) { UseShellExecute = false, WorkingDirectory = dir };
+		var info = new ProcessStartInfo(program, args) { UseShellExecute = false, WorkingDirectory = dir };
 		using (var p = Process.Start(info))
 			p.WaitForExit();
 	}
