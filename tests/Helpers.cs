@@ -111,11 +111,15 @@ static class Helpers
 		return timer;
 	}
 
-	/// <summary>Runs a program in dir and waits for it.</summary>
-	public static void Exec(string dir, string program, string args)
+	/// <summary>Runs a program in dir and returns what it printed once it has ended.</summary>
+	public static string Exec(string dir, string program, string args)
 	{
-		var info = new ProcessStartInfo(program, args) { UseShellExecute = false, WorkingDirectory = dir };
+		var info = new ProcessStartInfo(program, args) { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = dir };
 		using (var p = Process.Start(info))
+		{
+			string output = p.StandardOutput.ReadToEnd();
 			p.WaitForExit();
+			return output;
+		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -35,17 +34,8 @@ public class StartTests
 		form.Close();
 	}
 
-	static string[] Run(string args)
-	{
-		var info = new ProcessStartInfo("mono", "GUI_for_Compiler.Tests.exe " + args)
-			{ UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = Bin };
-		using (var p = Process.Start(info))
-		{
-			string output = p.StandardOutput.ReadToEnd();
-			p.WaitForExit();
-			return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
-		}
-	}
+	static string[] Run(string args) =>
+		Exec(Bin, "mono", "GUI_for_Compiler.Tests.exe " + args).Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
 
 	[Fact]
 	public void StartsWithTabsAndSettings_NoProjectOpen()
