@@ -262,6 +262,7 @@ namespace GUI_for_Compiler
 			int i;
 			string[] sr = str.Split(' ');
 			string shst = null;
+			bool missing = false;
 			for(i = 0; i < sr.Length; i++)
 			{
 				// The compilers leave object files in the current directory; each is moved into
@@ -271,14 +272,13 @@ namespace GUI_for_Compiler
 					File.Copy(Environment.CurrentDirectory + "\\" + sr[i], project_dir + "\\obj\\" + sr[i], true);
 					File.Delete(Environment.CurrentDirectory + "\\" + sr[i]);
 					shst = shst + project_dir + "\\obj\\" + sr[i] +" ";
-				}else
+				}else if (sr[i] != "")
 				{
-					// One missing object clears the list built so far, but later objects found are
-					// still appended.
-					shst = null;
+					// A missing object means its source did not compile, so nothing is linked.
+					missing = true;
 				}
 			}
-			return shst;
+			return missing ? null : shst;
 		}
 
 		public string Build(string adsdir, string src, string param_compiler_c, string param_compiler_cpp, string param_compiler_asm, string param_linker)

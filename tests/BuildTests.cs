@@ -70,15 +70,17 @@ public class BuildTests
 	}
 
 	[Fact]
-	public void Compile_SyntaxError_LoggedInRedWithoutSuccessLine()
+	public void Compile_SyntaxErrorInFirstSource_LoggedInRedNothingLinked()
 	{
 		var form = Open(out string dir, "normal");
 		File.WriteAllText(Path.Combine(dir, "demo", "src", "main.c"), "int main_value(void) { return }\n");
-		Get<Project>(form, "proobj").setCurSrc(@"%project_dir%\src\main.c");
 		Click(form, "Compile");
 		Assert.Contains("main.c", Log(form));
 		Assert.Equal(Color.Red, ColorOf(form, "error"));
 		Assert.DoesNotContain("скомпилирован", Log(form));
+		Assert.False(File.Exists(Path.Combine(dir, "demo", "bin", "elf", "normal.elf")));
+		foreach (string obj in new[] { "util.o", "start.o" })
+			Assert.True(File.Exists(Path.Combine(dir, "demo", "obj", obj)), obj);
 	}
 
 	[Fact]
