@@ -274,14 +274,14 @@ namespace GUI_for_Compiler
         public AddProfile(String project_file, String title)
         {
             InitializeComponent();
+            project_name = Path.GetFileNameWithoutExtension(project_file);
             // When a title is given, the dialog is used to edit an existing profile, so none of
-            // the defaults are filled in and project_name stays null.
+            // the defaults are filled in.
             if (title != null)
             {
                 Text = title;
                 return;
             }
-            project_name = Path.GetFileNameWithoutExtension(project_file);
             String project_dir = Path.GetDirectoryName(project_file);
             tb_outProf.Text = @"%project_dir%\bin\elf\" + project_name + ".elf";
             // The three lists are joined with spaces, and Trim drops the leading or trailing blank

@@ -89,7 +89,7 @@ public class ProjectTests
 	}
 
 	[Fact]
-	public void EditProfile_OpensFilledAndParsed_WritesFieldsBack()
+	public void EditProfile_OpensFilledAndParsed_SwitchKeepsProjectNameInOutput()
 	{
 		string dir = NewDir();
 		var form = OpenWith(dir, NewProject(dir), "normal", "debug_L7e");
@@ -100,14 +100,14 @@ public class ProjectTests
 		using (OnDialog<AddProfile>(d =>
 		{
 			title = d.Text; debug = d.cb_debug.Checked; l7e = d.rb_L7e.Checked;
-			d.tb_nameProf.Text = "release";
-			d.tb_optionsProf.Text = "-DL9";
+			d.cb_debug.Checked = false;
 		}))
 			Click(form, "editProf");
 		Assert.Equal(Resources.EditProfile, title);
 		Assert.True(debug && l7e);
-		Assert.Equal(new[] { "normal", "release" }, Tree(form));
-		Assert.Equal("-DL9", Get<Project>(form, "proobj").getOpt(1));
+		Assert.Equal(new[] { "normal", "L7e" }, Tree(form));
+		Assert.Equal("-DL7e", Get<Project>(form, "proobj").getOpt(1));
+		Assert.Equal(@"%project_dir%\bin\elf\L7e\demo.elf", Get<Project>(form, "proobj").getDst(1));
 	}
 
 	[Fact]
