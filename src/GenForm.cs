@@ -603,6 +603,8 @@ namespace GUI_for_Compiler
 
             UpdateTreeView();
 
+            OpenEnabled();
+
         }
 
 

@@ -182,6 +182,7 @@ namespace GUI_for_Compiler
 			lib.Clear();
 			opt.Clear();
 			elf.Clear();
+			num = 0;
 		}
 
 		public void delProfile(int cur)
@@ -195,6 +196,9 @@ namespace GUI_for_Compiler
 			lib.RemoveAt(cur);
 			opt.RemoveAt(cur);
 			elf.RemoveAt(cur);
+			// The current profile steps back when it stood past the new end, so it still exists.
+			if(num >= getCountProfs())
+				num = Math.Max(getCountProfs() - 1, 0);
 		}
 		public void addProfile(string _name, string _src, string _dst, string _lib, string _opt, string _elf)
 		{

@@ -48,6 +48,11 @@ public class ProjectTests
 		project.Open(pfa);
 		Assert.Equal("-DL9", project.getOpt(1));
 		Assert.Equal(@"Elf\old\old.elf", project.getElf(1));
+
+		project.setCurNum(1);
+		File.WriteAllLines(pfa, new[] { "normal", "a.c", "out.elf", "Lib.o", "" });
+		project.Open(pfa);
+		Assert.Equal("normal", project.getCurName());
 	}
 
 	[Fact]
@@ -111,16 +116,23 @@ public class ProjectTests
 	}
 
 	[Fact]
-	public void DeleteProfile_RemovesSelected_NothingWithoutSelection()
+	public void DeleteProfile_RemovesSelected_NothingWithoutSelection_CompileFollows()
 	{
 		string dir = NewDir();
 		var form = OpenWith(dir, NewProject(dir), "normal", "debug_L7e");
 		Click(form, "delProf");
 		Assert.Equal(new[] { "normal", "debug_L7e" }, Tree(form));
 		var tree = Get<TreeView>(form, "treeView1");
+		tree.SelectedNode = tree.Nodes[1];
+		Click(form, "delProf");
+		Assert.Equal(new[] { "normal" }, Tree(form));
+		Click(form, "Compile");
+		Assert.Contains(">> normal", Get<RichTextBox>(form, "Screen").Text);
+
 		tree.SelectedNode = tree.Nodes[0];
 		Click(form, "delProf");
-		Assert.Equal(new[] { "debug_L7e" }, Tree(form));
+		Assert.Empty(Tree(form));
+		Assert.False(Get<Button>(form, "Compile").Enabled || Get<Button>(form, "b_compileAll").Enabled);
 	}
 
 	[Fact]
