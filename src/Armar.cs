@@ -72,7 +72,7 @@ namespace GUI_for_Compiler
 
         public void delItem(int index)
         {
-            if (patharch == null || patharmar == null)
+            if (patharch == null || patharmar == null || index < 0)
                 return;
             Process process = new Process();
             process.StartInfo.UseShellExecute = false;

@@ -814,6 +814,11 @@ namespace GUI_for_Compiler
 
         {
 
+            // A dialog cancelled before any archive was opened leaves the buttons as they are.
+            if (arobj == null)
+
+                return;
+
             if (arobj.getCountItems() > 0)
 
             {
@@ -821,6 +826,10 @@ namespace GUI_for_Compiler
                 b_delobj.Enabled = true;
 
             }
+
+            else
+
+                b_delobj.Enabled = false;
 
             b_unpack.Enabled = true;
 

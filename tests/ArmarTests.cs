@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using GUI_for_Compiler;
 using Xunit;
 using static Helpers;
@@ -72,5 +73,26 @@ public class ArmarTests
 		Assert.Equal("a.o", File.ReadAllText(Path.Combine(target, "a.o")));
 		Assert.Equal("b.o", File.ReadAllText(Path.Combine(target, "b.o")));
 		Assert.Empty(Directory.GetFiles(work));
+	}
+
+	[Fact]
+	public void ArchiveDialogsCancelledFirst_NothingOpened()
+	{
+		var form = Start(NewDir());
+		var timer = new Timer { Interval = 50 };
+		timer.Tick += (s, e) =>
+		{
+			foreach (Form f in Application.OpenForms)
+				if (f.Modal && f.Visible)
+				{
+					f.CancelButton.PerformClick();
+					return;
+				}
+		};
+		timer.Start();
+		Click(form, "b_openarch");
+		Click(form, "b_createarch");
+		timer.Dispose();
+		Assert.False(Get<Button>(form, "b_addobjs").Enabled);
 	}
 }
