@@ -26,7 +26,9 @@ namespace GUI_for_Compiler
         }
         public void IniWriteValue(string Section, string Key, string Value)
         {
-            WritePrivateProfileString(Section, Key, Value, path);
+            // A write that fails throws, so Save returns false.
+            if (WritePrivateProfileString(Section, Key, Value, path) == 0)
+                throw new IOException(path);
         }
 
         //Читаем ini-файл и возвращаем значение указного ключа из заданной секции.
