@@ -42,6 +42,7 @@ namespace GUI_for_Compiler
             output = process.StandardOutput.ReadToEnd();
             String[] items = output.Split('\n');
             process.WaitForExit();
+            process.Dispose();
 
             // The list is reused across calls, so reopening replaces the previous contents rather
             // than appending to them.
@@ -83,6 +84,7 @@ namespace GUI_for_Compiler
             process.StartInfo.FileName = patharmar;
             process.Start();
             process.WaitForExit();
+            process.Dispose();
             Open(patharch);
         }
 
@@ -99,6 +101,7 @@ namespace GUI_for_Compiler
             process.StartInfo.FileName = patharmar;
             process.Start();
             process.WaitForExit();
+            process.Dispose();
             Open(patharch);
         }
 
@@ -115,6 +118,7 @@ namespace GUI_for_Compiler
             process.StartInfo.FileName = patharmar;
             process.Start();
             process.WaitForExit();
+            process.Dispose();
 
             for (int i = 0; i < itemslist.Count; i++)
                 File.Move(Environment.CurrentDirectory + @"\" + itemslist[i], path + @"\" + itemslist[i]);

@@ -369,6 +369,7 @@ namespace GUI_for_Compiler
 				log = log + proc.StandardError.ReadToEnd();
 				proc.WaitForExit();
 			}
+			proc.Dispose();
 			return log;
 		}
 	}
