@@ -695,7 +695,7 @@ namespace GUI_for_Compiler
 
 
 
-                    Directory.CreateDirectory(Path.GetDirectoryName(src_file));
+                    Directory.CreateDirectory(Path.GetDirectoryName(dst_file));
 
                     try
 
