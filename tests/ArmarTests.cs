@@ -79,20 +79,21 @@ public class ArmarTests
 	public void ArchiveDialogsCancelledFirst_NothingOpened()
 	{
 		var form = Start(NewDir());
-		var timer = new Timer { Interval = 50 };
-		timer.Tick += (s, e) =>
+		using (var timer = new Timer { Interval = 50 })
 		{
-			foreach (Form f in Application.OpenForms)
-				if (f.Modal && f.Visible)
-				{
-					f.CancelButton.PerformClick();
-					return;
-				}
-		};
-		timer.Start();
-		Click(form, "b_openarch");
-		Click(form, "b_createarch");
-		timer.Dispose();
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f.Modal && f.Visible)
+					{
+						f.CancelButton.PerformClick();
+						return;
+					}
+			};
+			timer.Start();
+			Click(form, "b_openarch");
+			Click(form, "b_createarch");
+		}
 		Assert.False(Get<Button>(form, "b_addobjs").Enabled);
 	}
 }
