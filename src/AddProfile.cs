@@ -314,7 +314,7 @@ namespace GUI_for_Compiler
         /// This rebuilds the name, options, libraries and output from scratch; any manual edits in
         /// those fields are overwritten.
         /// </summary>
-        private void ChangenOptions()
+        private void ChangeOptions()
         {
            if (cb_debug.Checked)
            {
@@ -359,7 +359,7 @@ namespace GUI_for_Compiler
             // The designer's initial Checked assignment fires this handler before Load; the flag
             // keeps that from overwriting the text the constructor filled in.
             if(bLoad)
-                ChangenOptions();
+                ChangeOptions();
         }
 
         private void AddProfile_Load(object sender, EventArgs e)

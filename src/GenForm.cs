@@ -216,11 +216,9 @@ namespace GUI_for_Compiler
 
         {
 
-            int iLevNde = treeView1.SelectedNode.Level;
-
             // Only profile nodes change the current profile. Selecting a source file leaves it as
             // it was.
-            if (iLevNde != 0) return;
+            if (treeView1.SelectedNode.Level != 0) return;
 
             proobj.setCurNum(treeView1.SelectedNode.Index);
 
@@ -591,9 +589,7 @@ namespace GUI_for_Compiler
 
                 // With no selected node SelectedNode is null, and the catch skips deletion but the
                 // tree is still rebuilt.
-                int iLevNde = treeView1.SelectedNode.Level;
-
-                if (iLevNde == 0)
+                if (treeView1.SelectedNode.Level == 0)
 
                     proobj.delProfile(treeView1.SelectedNode.Index);
 
@@ -731,18 +727,18 @@ namespace GUI_for_Compiler
 
         {
 
-            DriveInfo[] drivers = DriveInfo.GetDrives();
+            DriveInfo[] drives = DriveInfo.GetDrives();
 
-            for (int i = 0; i < drivers.Length; i++)
+            for (int i = 0; i < drives.Length; i++)
 
             {
 
                 // RootDirectory ends with a backslash, so this checks e.g. "E:\mobile".
-                if (drivers[i].DriveType == DriveType.Removable && Directory.Exists(drivers[i].RootDirectory + @"mobile"))
+                if (drives[i].DriveType == DriveType.Removable && Directory.Exists(drives[i].RootDirectory + @"mobile"))
 
                 {
 
-                    return drivers[i].RootDirectory.FullName;
+                    return drives[i].RootDirectory.FullName;
 
                 }
 

@@ -42,8 +42,7 @@ namespace GUI_for_Compiler
 			project_file = path;
 			project_dir = Path.GetDirectoryName(project_file);
 			delAllProfs();
-			StreamReader sr = null;
-			sr = new StreamReader(project_file);
+			StreamReader sr = new StreamReader(project_file);
 			string sv = sr.ReadLine();
 			if (sv == "v2")
 			{
@@ -262,10 +261,9 @@ namespace GUI_for_Compiler
 
 		private string ProObj(string cstr)
 		{
-			string str = cstr;
 			int i;
-			string[] sr = str.Split(' ');
-			string shst = null;
+			string[] sr = cstr.Split(' ');
+			string linkObjs = null;
 			bool missing = false;
 			for(i = 0; i < sr.Length; i++)
 			{
@@ -275,14 +273,14 @@ namespace GUI_for_Compiler
 				{
 					File.Copy(Environment.CurrentDirectory + "\\" + sr[i], project_dir + "\\obj\\" + sr[i], true);
 					File.Delete(Environment.CurrentDirectory + "\\" + sr[i]);
-					shst = shst + project_dir + "\\obj\\" + sr[i] +" ";
+					linkObjs = linkObjs + project_dir + "\\obj\\" + sr[i] +" ";
 				}else if (sr[i] != "")
 				{
 					// A missing object means its source did not compile, so nothing is linked.
 					missing = true;
 				}
 			}
-			return missing ? null : shst;
+			return missing ? null : linkObjs;
 		}
 
 		public string Build(string adsdir, string src, string param_compiler_c, string param_compiler_cpp, string param_compiler_asm, string param_linker)
@@ -360,10 +358,10 @@ namespace GUI_for_Compiler
 			}
 			// Linking happens only after every compile step, so that all object files exist to be
 			// moved.
-			string tst = ProObj(objstr.ToString());
-			if (!string.IsNullOrEmpty(tst))
+			string linkObjs = ProObj(objstr.ToString());
+			if (!string.IsNullOrEmpty(linkObjs))
 			{
-				proc.StartInfo.Arguments = (param_linker + " " + tst).Replace('\\', Path.DirectorySeparatorChar);
+				proc.StartInfo.Arguments = (param_linker + " " + linkObjs).Replace('\\', Path.DirectorySeparatorChar);
 				proc.StartInfo.FileName = adsdir+"\\armlink.exe";
 				proc.Start();
 				log = log + proc.StandardError.ReadToEnd();
